@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class Event15_1 : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+
+        // Player contact plays the coin sound and deactivates this object, so it fires once.
+        if (collision.tag == "Player")
+        {
+            SoundManager.Ins.PlaySFX(SoundManager.Ins.coin);
+            gameObject.SetActive(false);
+        }
+    }
+}
