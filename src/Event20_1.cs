@@ -11,7 +11,7 @@ public class Event20_1 : MonoBehaviour
         player = GameObject.Find("TheGuy");
         player.GetComponent<PlayerController>().bigJump = 50f;
         player.GetComponent<PlayerController>().gravityScaler = 0.5f;
-        Debug.Log("BigJump is 40 in level 20");
+        Debug.Log("BigJump is 50 in level 20");
     }
 
     // Update is called once per frame
