@@ -130,7 +130,6 @@ namespace UnityEngine
             Input.EndFrame();
             foreach (var obj in doomed)
             {
-                obj.destroyed = true;
                 obj.SetActive(false);
                 objects.Remove(obj);
             }

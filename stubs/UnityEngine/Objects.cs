@@ -17,7 +17,6 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool destroyed;
 
         public GameObject(string name)
         {
@@ -61,7 +60,7 @@ namespace UnityEngine
         /// <summary>Calls the method of that name, private ones too, on each script of an active object.</summary>
         public void SendMessage(string methodName, object value)
         {
-            if (!activeSelf || destroyed)
+            if (!activeSelf)
             {
                 return;
             }
