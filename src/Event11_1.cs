@@ -33,12 +33,13 @@ public class Event11_1 : MonoBehaviour
         SoundManager.Ins.PlaySFX(SoundManager.Ins.walltrap);
         while (elapsed < moveDuration)
         {
-            // This is a linear Lerp. The loop stops before t reaches 1 and there is no snap, so
-            // each leg can end slightly short.
+            // This is a linear Lerp. The loop stops before t reaches 1, so each leg ends with a
+            // snap onto its target.
             MoveThing.transform.position = Vector3.Lerp(originalPos, targetUp, elapsed / moveDuration);
             elapsed += Time.deltaTime;
             yield return null;
         }
+        MoveThing.transform.position = targetUp;
 
         yield return new WaitForSeconds(decayDuration);
 
@@ -54,6 +55,7 @@ public class Event11_1 : MonoBehaviour
             elapsed += Time.deltaTime;
             yield return null;
         }
+        MoveThing.transform.position = targetLeft;
 
         // The down leg lerps from the computed targetLeft, not from the current position.
         Vector3 targetDown = targetLeft + Vector3.down * moveDistance;
@@ -65,5 +67,6 @@ public class Event11_1 : MonoBehaviour
             elapsed += Time.deltaTime;
             yield return null;
         }
+        MoveThing.transform.position = targetDown;
     }
 }

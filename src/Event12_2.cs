@@ -34,12 +34,13 @@ public class Event12_2 : MonoBehaviour
         SoundManager.Ins.PlaySFX(SoundManager.Ins.walltrap);
         while (elapsed < moveDuration)
         {
-            // The loop stops before t reaches 1 with no final snap, so the object may rest a
-            // little short of targetUp.
+            // The loop stops before t reaches 1, so the line after it snaps the object onto
+            // targetUp.
             MoveThing.transform.position = Vector3.Lerp(originalPos, targetUp, elapsed / moveDuration);
             elapsed += Time.deltaTime;
             yield return null;
         }
+        MoveThing.transform.position = targetUp;
 
         yield return new WaitForSeconds(decayDuration);
 
@@ -56,6 +57,7 @@ public class Event12_2 : MonoBehaviour
             elapsed += Time.deltaTime;
             yield return null;
         }
+        MoveThing.transform.position = targetRight;
 
         Vector3 targetDown = targetRight + Vector3.down * moveDistance;
         elapsed = 0f;
@@ -66,5 +68,6 @@ public class Event12_2 : MonoBehaviour
             elapsed += Time.deltaTime;
             yield return null;
         }
+        MoveThing.transform.position = targetDown;
     }
 }

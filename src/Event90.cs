@@ -35,12 +35,12 @@ public class Event90 : MonoBehaviour
         SoundManager.Ins.PlaySFX(SoundManager.Ins.walltrap);
         while (elapsed < moveDuration1)
         {
-            // The loop exits before t reaches 1 and there is no final snap, so the object may rest
-            // slightly short of each target.
+            // The loop exits before t reaches 1, so each leg ends with a snap onto its target.
             MoveThing.transform.position = Vector3.Lerp(originalPos, targetUp, elapsed / moveDuration1);
             elapsed += Time.deltaTime;
             yield return null;
         }
+        MoveThing.transform.position = targetUp;
 
         yield return new WaitForSeconds(decayDuration);
 
@@ -56,6 +56,7 @@ public class Event90 : MonoBehaviour
             elapsed += Time.deltaTime;
             yield return null;
         }
+        MoveThing.transform.position = targetRight;
     }
 
     // Start is called before the first frame update

@@ -34,11 +34,12 @@ public class Event90_2 : MonoBehaviour
         SoundManager.Ins.PlaySFX(SoundManager.Ins.walltrap);
         while (elapsed < moveDuration)
         {
-            // There is no final snap after the loop, so the object may stop a little short.
+            // The loop stops short of t = 1, so the line after it snaps onto the target.
             MoveThing.transform.position = Vector3.Lerp(originalPos, targetUp, elapsed / moveDuration);
             elapsed += Time.deltaTime;
             yield return null;
         }
+        MoveThing.transform.position = targetUp;
 
         yield return new WaitForSeconds(decayDuration);
 
@@ -54,6 +55,7 @@ public class Event90_2 : MonoBehaviour
             elapsed += Time.deltaTime;
             yield return null;
         }
+        MoveThing.transform.position = targetRight;
     }
 
     // Start is called before the first frame update

@@ -31,11 +31,12 @@ public class Event90_4 : MonoBehaviour
         SoundManager.Ins.PlaySFX(SoundManager.Ins.walltrap);
         while (elapsed < moveDuration)
         {
-            // There is no final snap, so the object can stop short of the target.
+            // The loop exits before the fraction reaches 1, so a snap onto the target follows it.
             MoveThing.transform.position = Vector3.Lerp(originalPos, targetUp, elapsed / moveDuration);
             elapsed += Time.deltaTime;
             yield return null;
         }
+        MoveThing.transform.position = targetUp;
     }
 
     private void Start()

@@ -38,6 +38,7 @@ public class Event_Y2_1 : MonoBehaviour
             elapsed += Time.deltaTime;
             yield return null;
         }
+        MoveThing.transform.position = targetUp;
 
     }
 

@@ -39,6 +39,7 @@ public class Event_spike : MonoBehaviour
             elapsed += Time.deltaTime;
             yield return null;
         }
+        MoveThing.transform.position = targetUp;
 
     }
 

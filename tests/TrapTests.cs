@@ -96,9 +96,9 @@ public class TrapTests : Scene
 
         Assert.Equal(10f, delayed.MoveThingRight.transform.position.x);
         Assert.Equal(-3f, slide.moveThing.transform.position.x);
-        Near(-20f, wall.MoveThing.transform.position.x, 20 * Frame / 0.1f);
-        Near(-4f, wallY2.MoveThing.transform.position.x, 4 * Frame);
-        Near(-1.2f, spike.MoveThing.transform.position.y, 1.2f * Frame / 0.1f);
+        Near(-20f, wall.MoveThing.transform.position.x);
+        Near(-4f, wallY2.MoveThing.transform.position.x);
+        Near(-1.2f, spike.MoveThing.transform.position.y);
         Assert.Equal(4, Played("walltrap"));
 
         Enter(slide);
@@ -124,20 +124,20 @@ public class TrapTests : Scene
         }
         Run(0.625f);
         Near(0f, upLeftDown.MoveThing.transform.position.x);
-        Near(2f, upLeftDown.MoveThing.transform.position.y, 0.1f);
-        Near(2f, upRight.MoveThing.transform.position.y, 0.2f);
-        Near(-6f, leftDown.MoveThing.transform.position.x, 0.2f);
+        Near(2f, upLeftDown.MoveThing.transform.position.y);
+        Near(2f, upRight.MoveThing.transform.position.y);
+        Near(-6f, leftDown.MoveThing.transform.position.x);
         Assert.Equal(4, Played("walltrap"));
         Run(2f);
 
-        Near(-2f, upLeftDown.MoveThing.transform.position.x, 0.1f);
-        Near(0f, upLeftDown.MoveThing.transform.position.y, 0.1f);
-        Near(3f, upRightDown.MoveThing.transform.position.x, 0.2f);
-        Near(0f, upRightDown.MoveThing.transform.position.y, 0.1f);
-        Near(9f, upRight.MoveThing.transform.position.x, 0.3f);
-        Near(2f, upRight.MoveThing.transform.position.y, 0.2f);
-        Near(-6f, leftDown.MoveThing.transform.position.x, 0.2f);
-        Near(-2f, leftDown.MoveThing.transform.position.y, 0.1f);
+        Near(-2f, upLeftDown.MoveThing.transform.position.x);
+        Near(0f, upLeftDown.MoveThing.transform.position.y);
+        Near(3f, upRightDown.MoveThing.transform.position.x);
+        Near(0f, upRightDown.MoveThing.transform.position.y);
+        Near(9f, upRight.MoveThing.transform.position.x);
+        Near(2f, upRight.MoveThing.transform.position.y);
+        Near(-6f, leftDown.MoveThing.transform.position.x);
+        Near(-2f, leftDown.MoveThing.transform.position.y);
         Assert.Equal(10, Played("walltrap"));
     }
 
