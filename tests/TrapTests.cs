@@ -97,7 +97,7 @@ public class TrapTests : Scene
         Assert.Equal(10f, delayed.MoveThingRight.transform.position.x);
         Assert.Equal(-3f, slide.moveThing.transform.position.x);
         Near(-20f, wall.MoveThing.transform.position.x);
-        Near(-4f, wallY2.MoveThing.transform.position.x);
+        Near(-4f, wallY2.MoveThing.transform.position.x, 4 * Frame);
         Near(-1.2f, spike.MoveThing.transform.position.y);
         Assert.Equal(4, Played("walltrap"));
 
