@@ -21,41 +21,40 @@ public class Event90_2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Whatever the variable names say, the first leg goes left by moveDistance and the second goes
-    /// down by moveDistance2. The defaults give 6 left, a 0.5 s pause, then 2 down, each leg over
-    /// 0.5 s.
+    /// The first leg goes left by moveDistance and the second goes down by moveDistance2. The
+    /// defaults give 6 left, a 0.5 s pause, then 2 down, each leg over 0.5 s.
     /// </summary>
     private IEnumerator MoveObject()
     {
         Vector3 originalPos = MoveThing.transform.position;
-        Vector3 targetUp = originalPos + Vector3.left * moveDistance;
+        Vector3 targetLeft = originalPos + Vector3.left * moveDistance;
 
         float elapsed = 0f;
         SoundManager.Ins.PlaySFX(SoundManager.Ins.walltrap);
         while (elapsed < moveDuration)
         {
             // The loop stops short of t = 1, so the line after it snaps onto the target.
-            MoveThing.transform.position = Vector3.Lerp(originalPos, targetUp, elapsed / moveDuration);
+            MoveThing.transform.position = Vector3.Lerp(originalPos, targetLeft, elapsed / moveDuration);
             elapsed += Time.deltaTime;
             yield return null;
         }
-        MoveThing.transform.position = targetUp;
+        MoveThing.transform.position = targetLeft;
 
         yield return new WaitForSeconds(decayDuration);
 
         // The second leg starts from where the first leg actually stopped.
         Vector3 newPos = MoveThing.transform.position;
-        Vector3 targetRight = newPos + Vector3.down * moveDistance2;
+        Vector3 targetDown = newPos + Vector3.down * moveDistance2;
 
         elapsed = 0f;
         SoundManager.Ins.PlaySFX(SoundManager.Ins.walltrap);
         while (elapsed < moveDuration)
         {
-            MoveThing.transform.position = Vector3.Lerp(newPos, targetRight, elapsed / moveDuration);
+            MoveThing.transform.position = Vector3.Lerp(newPos, targetDown, elapsed / moveDuration);
             elapsed += Time.deltaTime;
             yield return null;
         }
-        MoveThing.transform.position = targetRight;
+        MoveThing.transform.position = targetDown;
     }
 
     // Start is called before the first frame update

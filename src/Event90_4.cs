@@ -25,18 +25,18 @@ public class Event90_4 : MonoBehaviour
     private IEnumerator MoveObject()
     {
         Vector3 originalPos = MoveThing.transform.position;
-        Vector3 targetUp = originalPos + Vector3.left * moveDistance;
+        Vector3 targetLeft = originalPos + Vector3.left * moveDistance;
 
         float elapsed = 0f;
         SoundManager.Ins.PlaySFX(SoundManager.Ins.walltrap);
         while (elapsed < moveDuration)
         {
             // The loop exits before the fraction reaches 1, so a snap onto the target follows it.
-            MoveThing.transform.position = Vector3.Lerp(originalPos, targetUp, elapsed / moveDuration);
+            MoveThing.transform.position = Vector3.Lerp(originalPos, targetLeft, elapsed / moveDuration);
             elapsed += Time.deltaTime;
             yield return null;
         }
-        MoveThing.transform.position = targetUp;
+        MoveThing.transform.position = targetLeft;
     }
 
     private void Start()

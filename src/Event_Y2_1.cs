@@ -25,7 +25,7 @@ public class Event_Y2_1 : MonoBehaviour
     {
         Vector3 originalPos = MoveThing.transform.position;
         // With the defaults, the wall slides 4 units left over 1 second.
-        Vector3 targetUp = originalPos + Vector3.left * moveDistance;
+        Vector3 targetLeft = originalPos + Vector3.left * moveDistance;
 
         float elapsed = 0f;
 
@@ -34,11 +34,11 @@ public class Event_Y2_1 : MonoBehaviour
         {
             // Each frame places the wall at the elapsed share of the path. For example, at 0.25 s
             // it is 1 unit left of its start.
-            MoveThing.transform.position = Vector3.Lerp(originalPos, targetUp, elapsed / moveDuration);
+            MoveThing.transform.position = Vector3.Lerp(originalPos, targetLeft, elapsed / moveDuration);
             elapsed += Time.deltaTime;
             yield return null;
         }
-        MoveThing.transform.position = targetUp;
+        MoveThing.transform.position = targetLeft;
 
     }
 

@@ -26,7 +26,7 @@ public class Event_spike : MonoBehaviour
     {
         Vector3 originalPos = MoveThing.transform.position;
         // With the defaults, the object drops 1.2 units over 0.1 seconds.
-        Vector3 targetUp = originalPos + Vector3.down * moveDistance;
+        Vector3 targetDown = originalPos + Vector3.down * moveDistance;
 
         float elapsed = 0f;
 
@@ -35,11 +35,11 @@ public class Event_spike : MonoBehaviour
         {
             // The fraction elapsed / moveDuration climbs from 0 toward 1. For example, at 0.05 s
             // the object sits 0.6 units below its start.
-            MoveThing.transform.position = Vector3.Lerp(originalPos, targetUp, elapsed / moveDuration);
+            MoveThing.transform.position = Vector3.Lerp(originalPos, targetDown, elapsed / moveDuration);
             elapsed += Time.deltaTime;
             yield return null;
         }
-        MoveThing.transform.position = targetUp;
+        MoveThing.transform.position = targetDown;
 
     }
 
