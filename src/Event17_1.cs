@@ -33,18 +33,16 @@ public class Event17_1 : MonoBehaviour
 
     private IEnumerator MoveThing()
     {
-        float duration = moveDuration;
         float elapsedTime = 0f;
-        while (elapsedTime < duration)
+        while (elapsedTime < moveDuration)
         {
             // Lerps from the current position each frame and reads the target position live, so
             // most of the approach happens early. Since t stays below 1, moveThing need not land
             // exactly on the target. A moveDuration of 0 moves nothing.
-            float t = elapsedTime / duration;
+            float t = elapsedTime / moveDuration;
             moveThing.transform.position = Vector3.Lerp(moveThing.transform.position, target.transform.position, t);
             yield return null;
             elapsedTime += Time.deltaTime;
         }
-        yield break;
     }
 }
